@@ -46,8 +46,7 @@ public class ForceBar : MonoBehaviour
         {
             Toggle(true);
             // A force of 10 fills the bar completely; higher values clamp to full.
-            float v = newForce / 10;
-            visuals[1].fillAmount = v; 
+            visuals[1].fillAmount = newForce / 10;
         }
         else if(!Input.GetMouseButton(0) || !pB.grounded)
             {
