@@ -81,9 +81,7 @@ public class AudioController : MonoBehaviour
     {
         // The upper bound is exclusive for ints, so any index is valid, but an empty array would
         // make the lookup fail.
-        int x = Random.Range(0, clipes.Length);
-
-        sourceEfeitos.PlayOneShot(clipes[x]);
+        sourceEfeitos.PlayOneShot(clipes[Random.Range(0, clipes.Length)]);
     }
 
     public void ContinuarMusica()
